@@ -1,0 +1,4 @@
+public class GamePlayR
+{
+	public static GameSoundResPlay gameSoundResPlay;
+}
