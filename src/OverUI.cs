@@ -24,6 +24,7 @@ public class OverUI : MonoBehaviour
 	public GameObject[] starsParent;
 	public GameObject[] stars;
 	public GameObject starBg;
+	public GameObject cBtn;
 	// Use this for initialization
 	
 	void Start () 
@@ -97,6 +98,9 @@ public class OverUI : MonoBehaviour
 					break;
 				case GameMode.HostageRescue:
 					HostageRescueModeManager.curSelectLevel--;
+					break;
+				case GameMode.ZombieMode:
+					ZombieQModeManager.curSelectLevel--;
 					break;
 				case GameMode.CompetitiveMode:
 					break;
@@ -618,7 +622,8 @@ public class OverUI : MonoBehaviour
 
     void ShowCBtn()  
     {
-
+        cBtn.SetActive(true);
+        EnableBtn();
      }
 
     void OnGUI()

@@ -35,8 +35,7 @@ public class PauseUI : MonoBehaviour
 		Debug.Log ("+++ Game Paused");
 		ts.ResetToBeginning ();
 		ts.PlayForward();
-        // The state from before the pause is kept in preState, but Resume below does not restore
-        // it.
+        // The state from before the pause is kept in preState, and Resume below restores it.
         preState = GameR.gameState;
         GameR.SetGameState(GameState.PAUSE);
         // The slider and the value are linked by slider = value*0.5 - 0.1, the inverse of value =
@@ -80,6 +79,7 @@ public class PauseUI : MonoBehaviour
         if ("Resume".Equals(name))
         {
             Time.timeScale = 1;
+            GameR.SetGameState(preState);
 			Adunion4Unity.Instance.CloseBanner();
             qPause.SetActiveRecursively(false);
 
