@@ -99,17 +99,7 @@ namespace UnityEngine
 		internal static void Call(object target, string methodName)
 		{
 			MethodInfo method = target.GetType().GetMethod(methodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
-			if (method != null)
-			{
-				try
-				{
-					method.Invoke(target, null);
-				}
-				catch (TargetInvocationException e)
-				{
-					System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(e.InnerException).Throw();
-				}
-			}
+			method?.Invoke(target, null);
 		}
 
 		// The host loads a new scene: the behaviours and pending Invokes of the old one are dropped.
