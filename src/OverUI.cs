@@ -186,13 +186,12 @@ public class OverUI : MonoBehaviour
 			GamePlayR.gameSoundResPlay.PlayLost();
 			starBg.SetActive(false);
 		}
-		// The sniper-mode kill count is added for every mode, whichever mode was played.
-		PlayerRManager.player.addKillCount(GangsterManagerS.gCountKilled_DefaultMode);
 		
 		switch(GameR.modeManager.curMode)
 		{
 		case GameMode.SniperMode:
 			kills.text = "" + GangsterManagerS.gCountKilled_DefaultMode;
+			PlayerRManager.player.addKillCount(GangsterManagerS.gCountKilled_DefaultMode);
 			headShots.text = "" + GangsterManagerS.headshots;
 			time.text = "" + (int)(Time.time - GangsterManagerS.playTime);
 			reward.text = "" + GameManagerR.rewardCoins;
@@ -214,6 +213,7 @@ public class OverUI : MonoBehaviour
 		case GameMode.KnifeMode:
 			
 			kills.text = "" + GangsterQModeManager.killedCount;
+			PlayerRManager.player.addKillCount(GangsterQModeManager.killedCount);
 			headShots.text = "" + GangsterQModeManager.headshots;
 			time.text = "" + (int)(Time.time - GangsterQModeManager.playTime);
 			int rewardCoins = GameManagerR.rewardCoins;
@@ -276,6 +276,7 @@ public class OverUI : MonoBehaviour
 			
 		case GameMode.ZombieMode:
 			kills.text = "" + ZombieQModeManager.killedCount;
+			PlayerRManager.player.addKillCount(ZombieQModeManager.killedCount);
 			headShots.text = "" + ZombieQModeManager.headshots;
 			time.text = "" + (int)(Time.time - ZombieQModeManager.playTime);
 			reward.text = "" + GameManagerR.rewardCoins;
@@ -341,6 +342,7 @@ public class OverUI : MonoBehaviour
 		case GameMode.EliteMode:
 			
 			kills.text = "" + EliteQModeManager.killedCount;
+			PlayerRManager.player.addKillCount(EliteQModeManager.killedCount);
 			headShots.text = "" + EliteQModeManager.headshots;
 			time.text = "" + (int)(Time.time - EliteQModeManager.playTime);
 			reward.text = "" + GameManagerR.rewardCoins;
@@ -352,6 +354,7 @@ public class OverUI : MonoBehaviour
 			break;
 		case GameMode.BreakBomb:
 			kills.text = "" + BreakBombModeManager.killedCount;
+			PlayerRManager.player.addKillCount(BreakBombModeManager.killedCount);
 			headShots.text = "" + BreakBombModeManager.headshots;
 			time.text = "" + (int)(Time.time - BreakBombModeManager.playTime);
 			reward.text = "" + GameManagerR.rewardCoins;
@@ -414,6 +417,7 @@ public class OverUI : MonoBehaviour
 			break;
 		case GameMode.HostageRescue:
 			kills.text = "" + HostageRescueModeManager.killedCount;
+			PlayerRManager.player.addKillCount(HostageRescueModeManager.killedCount);
 			headShots.text = "" + HostageRescueModeManager.headshots;
 			time.text = "" + (int)(Time.time - HostageRescueModeManager.playTime);
 			reward.text = "" + GameManagerR.rewardCoins;
