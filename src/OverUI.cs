@@ -242,7 +242,7 @@ public class OverUI : MonoBehaviour
 				// Accuracy is hits divided by shots. With 8 hits of 10 shots the score is 0.8,
 				// which gives three stars; 6 of 10 gives two and 5 of 10 gives one. When
 				// shootCount is 0, float division gives NaN or infinity, not an exception.
-				float score = (float)player1.shoothited/(float)player1.shootCount;
+				float score = (float)player1.shoothited / player1.shootCount;
 				if(score > 0.7f)
 				{
 					// Each star shows one second after the one before, and ShowCBtn is timed one
@@ -290,7 +290,7 @@ public class OverUI : MonoBehaviour
 			if (GameR.gameManager.bWin) 
 			{
 
-                float score = (float)player2.shoothited / (float)player2.shootCount;
+                float score = (float)player2.shoothited / player2.shootCount;
 				Debug.Log(player2.shoothited);
 				Debug.Log(player2.shootCount);
 				int starsCount = 0;
@@ -368,7 +368,7 @@ public class OverUI : MonoBehaviour
 			if (GameR.gameManager.bWin) 
 			{
 				
-                float score = (float)player3.shoothited / (float)player3.shootCount;
+                float score = (float)player3.shoothited / player3.shootCount;
 				Debug.Log(player3.shoothited);
 				Debug.Log(player3.shootCount);
 				int starsCount = 0;
@@ -430,7 +430,7 @@ public class OverUI : MonoBehaviour
 			if (GameR.gameManager.bWin) 
 			{
 				
-                float score = (float)player4.shoothited / (float)player4.shootCount;
+                float score = (float)player4.shoothited / player4.shootCount;
 				Debug.Log(player4.shoothited);
 				Debug.Log(player4.shootCount);
 				int starsCount = 0;
